@@ -71,6 +71,7 @@ public class CodeEditorTests
 		Assert.Null( editor.Value );
 		Assert.Equal( "Value Value Active CodeLanguage ", changed );
 		Assert.False( editor.IsValueEquals( "a", "A" ) );
+		Assert.True( editor.IsValueEquals( "a", "a" ) );
 	}
 
 	[Fact]
