@@ -16,13 +16,11 @@ internal class CodeEditorComponent : BaseElementComponent<CodeEditor>
 	{
 		// Null text becomes an empty string; the language is always "csharp", whatever
 		// CodeLanguage the element holds.
-		MonacoEditorState monacoEditorState = new()
+		return new MonacoEditorState
 		{
 			Id = Id,
 			Value = Element.Value ?? string.Empty,
 			Language = "csharp"
 		};
-
-		return monacoEditorState;
 	}
 }
