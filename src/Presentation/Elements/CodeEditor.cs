@@ -53,8 +53,7 @@ public class CodeEditor : Entry, IInput, IActive
 	/// </summary>
 	public sealed override void SetValue( object? value )
 	{
-		string? newValue = value as string;
-		_value = newValue;
+		_value = value as string;
 	}
 
 	/// <summary>
